@@ -13,7 +13,7 @@ namespace dal
        /// <returns></returns>
        public string AutoID()
        {
-            object objValue = idb.GetScalar("select max(BQID) from BiaoPian");
+            object objValue = idb.GetScalar("select max(BQID) from BiaoQian");
             string _no = "";
             if (objValue != null)
             {
