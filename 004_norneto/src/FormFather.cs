@@ -1,0 +1,9 @@
+namespace norneto
+{
+    /// <summary>
+    /// 程序窗体的基类
+    /// </summary>
+    public class FormFather : JMControlsEx.FormEx
+    {
+    }
+}
