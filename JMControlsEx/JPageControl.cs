@@ -49,7 +49,7 @@ namespace JMControlsEx
         }
 
         /// <summary>共几页，至少一页</summary>
-        public int PageCount
+        private int PageCount
         {
             get { return Math.Max(1, (totalCount + recordsPerPage - 1) / recordsPerPage); }
         }

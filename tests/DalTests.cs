@@ -306,7 +306,8 @@ namespace Tests
             Assert.Equal("c@example.com", m.SelectEmail("Email", "where mailID='0002'"));
             m.deleteMail("'0001'");
             dk.deletedk("'02'");
-            Assert.Equal("0002", m.SelectEmail("count(*)", "") == "1" ? m.SelectEmail("mailID", "") : "");
+            Assert.Equal("1", m.SelectEmail("count(*)", ""));
+            Assert.Equal("0002", m.SelectEmail("mailID", ""));
             Assert.Equal("", dk.SelectDuankou("smtp", "and bianhaoID='02'"));
         }
 
