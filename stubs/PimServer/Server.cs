@@ -45,7 +45,7 @@ namespace PimServer
 
         public void Start()
         {
-            MakePlaceholders();
+            MakeData();
             listener.Start();
             new System.Threading.Thread(() =>
             {
@@ -59,14 +59,17 @@ namespace PimServer
             }) { IsBackground = true }.Start();
         }
 
-        public void Stop()
+        /// <summary>The database, the skins' blank pictures (a thumbnail .png and a picture .jpg) and the update file.</summary>
+        private void MakeData()
         {
-            listener.Close();
-        }
-
-        /// <summary>The skins' blank pictures (a thumbnail .png and a picture .jpg) and the update file.</summary>
-        private void MakePlaceholders()
-        {
+            if (!File.Exists(Database))
+            {
+                using (SqliteConnection conn = new SqliteConnection("Data Source=" + Database))
+                {
+                    conn.Open();
+                    new SqliteCommand(File.ReadAllText(Path.Combine(data, "pim.sql")), conn).ExecuteNonQuery();
+                }
+            }
             Directory.CreateDirectory(Path.Combine(data, "ZHSkin"));
             XmlDocument doc = new XmlDocument();
             doc.Load(Path.Combine(data, "ZHSkin.xml"));
@@ -190,17 +193,16 @@ namespace PimServer
             }
         }
 
+        private string Database
+        {
+            get { return Path.Combine(data, "pim.db"); }
+        }
+
         private DataTable Query(string sql)
         {
-            string file = Path.Combine(data, "pim.db");
-            bool create = !File.Exists(file);
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + file))
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Database))
             {
                 conn.Open();
-                if (create)
-                {
-                    new SqliteCommand(File.ReadAllText(Path.Combine(data, "pim.sql")), conn).ExecuteNonQuery();
-                }
                 DataTable dt = new DataTable("Table");
                 new SqliteDataAdapter(sql, conn).Fill(dt);
                 return dt;
