@@ -76,16 +76,16 @@ namespace DbHeapPer
 
         public bool Transaction(List<string> sqls)
         {
-            return Transaction(sqls.Select(sql => new KeyValuePair<string, object>(sql, null)));
+            return RunTransaction(sqls.Select(sql => new KeyValuePair<string, object>(sql, null)));
         }
 
         public bool Transaction(Dictionary<string, object> sqls)
         {
-            return Transaction((IEnumerable<KeyValuePair<string, object>>)sqls);
+            return RunTransaction(sqls);
         }
 
         /// <summary>语句依次在一个事务中执行：全部成功则提交，否则回滚并返回false</summary>
-        private static bool Transaction(IEnumerable<KeyValuePair<string, object>> sqls)
+        private static bool RunTransaction(IEnumerable<KeyValuePair<string, object>> sqls)
         {
             using (OleDbConnection conn = Open())
             {
