@@ -1,11 +1,12 @@
 -- The program's database: every table and view that the dal's SQL names, with the rows the
 -- shipped data file held. The OleDb stand-in makes the data file from this script when it is missing.
+-- Money columns are DOUBLE, so SQLite keeps them as real numbers and a sum of them keeps its cents.
 CREATE TABLE Users (bianhao TEXT PRIMARY KEY, YongName TEXT, zsname TEXT, dengluPwd TEXT, srsp TEXT, qqmsn TEXT, xueli TEXT, sssf TEXT, xingbie TEXT, pdadmin TEXT, Industries TEXT, shoujihaoma TEXT, qudao TEXT, AlterDate TEXT, vipdangqianjibie TEXT, vipjishi TEXT, ServerID TEXT, Age TEXT, userpic BLOB);
-CREATE TABLE account (accountID TEXT PRIMARY KEY, glID TEXT, accountname TEXT, accounttype TEXT, Flag INTEGER DEFAULT 0, kongzhi TEXT DEFAULT '0', zhsyzt TEXT DEFAULT '0', yue DECIMAL DEFAULT 0, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
-CREATE TABLE income (ID TEXT PRIMARY KEY, glID TEXT, incomedate DATETIME, account TEXT, accounttypeID TEXT, typeID TEXT, incomemoney DECIMAL DEFAULT 0, expensemoney DECIMAL DEFAULT 0, ywlx TEXT, handler TEXT, panduanID TEXT, bz TEXT, zqzwlb TEXT, jkr TEXT, nlv TEXT, gzr TEXT, yjhkrq TEXT, hkwb TEXT, beizhu TEXT, beizhuone TEXT, beizhutwo TEXT, img BLOB, xmid TEXT, shangjia TEXT, fukuanfang TEXT, chengyuan TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
+CREATE TABLE account (accountID TEXT PRIMARY KEY, glID TEXT, accountname TEXT, accounttype TEXT, Flag INTEGER DEFAULT 0, kongzhi TEXT DEFAULT '0', zhsyzt TEXT DEFAULT '0', yue DOUBLE DEFAULT 0, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
+CREATE TABLE income (ID TEXT PRIMARY KEY, glID TEXT, incomedate DATETIME, account TEXT, accounttypeID TEXT, typeID TEXT, incomemoney DOUBLE DEFAULT 0, expensemoney DOUBLE DEFAULT 0, ywlx TEXT, handler TEXT, panduanID TEXT, bz TEXT, zqzwlb TEXT, jkr TEXT, nlv TEXT, gzr TEXT, yjhkrq TEXT, hkwb TEXT, beizhu TEXT, beizhuone TEXT, beizhutwo TEXT, img BLOB, xmid TEXT, shangjia TEXT, fukuanfang TEXT, chengyuan TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
 CREATE TABLE shouzhitype (typeID TEXT PRIMARY KEY, typeName TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
-CREATE TABLE budget (budgetID TEXT PRIMARY KEY, shouzhitype TEXT, budgetdate TEXT, budgetMoney DECIMAL DEFAULT 0, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
-CREATE TABLE assetsdengji (assetsID TEXT PRIMARY KEY, assetsname TEXT, assetstype TEXT, assetsmoney DECIMAL DEFAULT 0, buydate TEXT, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
+CREATE TABLE budget (budgetID TEXT PRIMARY KEY, shouzhitype TEXT, budgetdate TEXT, budgetMoney DOUBLE DEFAULT 0, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
+CREATE TABLE assetsdengji (assetsID TEXT PRIMARY KEY, assetsname TEXT, assetstype TEXT, assetsmoney DOUBLE DEFAULT 0, buydate TEXT, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
 CREATE TABLE bankaccount (bankaccountID TEXT PRIMARY KEY, accountID TEXT, khh TEXT, kahao TEXT, khr TEXT, cyr TEXT, khjb TEXT, beizhu TEXT);
 CREATE TABLE BBSelectFA (BSFid INTEGER PRIMARY KEY AUTOINCREMENT, BSFname TEXT, BSFstartdate TEXT, BSFstopdate TEXT, BSFtype TEXT, BSFaccount TEXT, BSBMSX TEXT, BSASFettle TEXT, BBname TEXT);
 CREATE TABLE BiaoQian (BQID TEXT PRIMARY KEY, BQName TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
@@ -14,17 +15,17 @@ CREATE TABLE DataZD (zdID TEXT PRIMARY KEY, zdname TEXT, zdlx TEXT);
 CREATE TABLE DataZDMX (mxID TEXT PRIMARY KEY, zdID TEXT, name TEXT, pxzt INTEGER, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
 CREATE TABLE duankou (bianhaoID TEXT PRIMARY KEY, smtp TEXT, server TEXT);
 CREATE TABLE mail (mailID TEXT PRIMARY KEY, bianhao TEXT, Email TEXT, MailName TEXT, MailPwd TEXT, smtp TEXT, chushiEMail TEXT);
-CREATE TABLE GPJiaoYi (jyid TEXT PRIMARY KEY, glid TEXT, jydate DATETIME, account TEXT, gpid TEXT, gpsl INTEGER, gpdj DECIMAL, gpjj DECIMAL, fyxj DECIMAL, jymoney DECIMAL, yhsl DECIMAL, yhse DECIMAL, yjbl DECIMAL, yje DECIMAL, ghf DECIMAL, fjf DECIMAL, ykmoney DECIMAL, bq TEXT, jytype TEXT, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
-CREATE TABLE JJJiaoYi (jyid TEXT PRIMARY KEY, glid TEXT, jydate DATETIME, account TEXT, jjid TEXT, jjfe DECIMAL, jymoney DECIMAL, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
+CREATE TABLE GPJiaoYi (jyid TEXT PRIMARY KEY, glid TEXT, jydate DATETIME, account TEXT, gpid TEXT, gpsl INTEGER, gpdj DOUBLE, gpjj DOUBLE, fyxj DOUBLE, jymoney DOUBLE, yhsl DOUBLE, yhse DOUBLE, yjbl DOUBLE, yje DOUBLE, ghf DOUBLE, fjf DOUBLE, ykmoney DOUBLE, bq TEXT, jytype TEXT, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
+CREATE TABLE JJJiaoYi (jyid TEXT PRIMARY KEY, glid TEXT, jydate DATETIME, account TEXT, jjid TEXT, jjfe DOUBLE, jymoney DOUBLE, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
 CREATE TABLE GuPiao (gpid TEXT PRIMARY KEY, gpname TEXT, gptype TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
 CREATE TABLE GPZQType (typeID TEXT PRIMARY KEY, typeName TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
-CREATE TABLE GPFeiLv (flID TEXT PRIMARY KEY, account TEXT, yhsl DECIMAL, yjbl DECIMAL, ghf DECIMAL, fjf DECIMAL, AlterDate TEXT);
+CREATE TABLE GPFeiLv (flID TEXT PRIMARY KEY, account TEXT, yhsl DOUBLE, yjbl DOUBLE, ghf DOUBLE, fjf DOUBLE, AlterDate TEXT);
 CREATE TABLE GPBiaoQian (bqID TEXT PRIMARY KEY, bqName TEXT);
 CREATE TABLE Payment (paymentID TEXT PRIMARY KEY, paymentname TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
 CREATE TABLE Project (proID TEXT PRIMARY KEY, proName TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
 CREATE TABLE Province (PostcodeID TEXT PRIMARY KEY, Province TEXT);
 CREATE TABLE TiXing (TXID TEXT PRIMARY KEY, TXTitle TEXT, startdate TEXT, enddate TEXT, starttime TEXT, qtrw TEXT, nongli TEXT, tixingone TEXT, tixingtwo TEXT, tixingthree TEXT, tixingfour TEXT, tixingfive TEXT, tixingsix TEXT, tixingseven TEXT, Repeat TEXT, TXtype TEXT, Monday TEXT, Tuesday TEXT, Wednesday TEXT, Thursday TEXT, Friday TEXT, Saturday TEXT, Sunday TEXT, January TEXT, February TEXT, March TEXT, April TEXT, May TEXT, June TEXT, July TEXT, August TEXT, September TEXT, October TEXT, November TEXT, December TEXT, mgtsz TEXT, mgzqz TEXT, mgjnsz TEXT, myddjg TEXT, mydxqj TEXT, xhtx TEXT, beizhu TEXT, AlterDate TEXT, AccFlag TEXT DEFAULT 'Add');
-CREATE TABLE WealthDingLv (dlID TEXT PRIMARY KEY, cqname TEXT, lilv DECIMAL, AlterDate TEXT);
+CREATE TABLE WealthDingLv (dlID TEXT PRIMARY KEY, cqname TEXT, lilv DOUBLE, AlterDate TEXT);
 
 CREATE VIEW VIEW_AccountCX AS SELECT account.*, DataZDMX.name AS accounttypename FROM account LEFT JOIN DataZDMX ON account.accounttype = DataZDMX.mxID;
 CREATE VIEW VIEW_IncomeLHCX_RMB AS SELECT income.*, income.incomemoney AS SR, income.expensemoney AS ZC, account.accountname, account.kongzhi, shouzhitype.typeName FROM (income LEFT JOIN account ON income.account = account.accountID) LEFT JOIN shouzhitype ON income.typeID = shouzhitype.typeID;

@@ -143,6 +143,7 @@ namespace Tests
         public void Budget_MonthAgainstSpendingByCategoryPrefix()
         {
             shouzhitype t = new shouzhitype();
+            t.insertsz("insert into shouzhitype(typeID,typeName) values('1','收入')");
             t.insertsz("insert into shouzhitype(typeID,typeName) values('2','支出')");
             t.insertsz("insert into shouzhitype(typeID,typeName) values('201','餐饮')");
             t.insertsz("insert into shouzhitype(typeID,typeName) values('20101','早餐')");
@@ -151,13 +152,14 @@ namespace Tests
             budget b = new budget();
             Assert.True(b.BudgetTran(new List<string> { "insert into budget(budgetID,shouzhitype,budgetdate,budgetMoney) values('1','201','2012-02',300)" }));
             Assert.Equal(1, b.Insert("insert into budget(budgetID,shouzhitype,budgetdate,budgetMoney) values('2','20101','2012-02',50)"));
-            AddIncome("201202080001", "2012-02-08", "20101", 0m, 20m);
-            AddIncome("201202150001", "2012-02-15", "201", 0m, 100m);
+            AddIncome("201202010001", "2012-02-01", "1", 12000m, 0m);
+            AddIncome("201202080001", "2012-02-08", "20101", 0m, 20.5m);
+            AddIncome("201202150001", "2012-02-15", "201", 0m, 99.8m);
             AddIncome("201203010001", "2012-03-01", "201", 0m, 999m);
             DataTable dt = b.GetAllBudget("2012-02");
-            Assert.Equal(new[] { "2", "201", "20101" }, Column(dt, "typeID"));
-            Assert.Equal(new[] { 0m, 300m, 50m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["budgetMoney"])).ToArray());
-            Assert.Equal(new[] { 120m, 120m, 20m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["SZMoney"])).ToArray());
+            Assert.Equal(new[] { "1", "2", "201", "20101" }, Column(dt, "typeID"));
+            Assert.Equal(new[] { 0m, 0m, 300m, 50m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["budgetMoney"])).ToArray());
+            Assert.Equal(new[] { 12000m, 120.3m, 120.3m, 20.5m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["SZMoney"])).ToArray());
             Assert.Equal("餐饮", b.ChaXunBudget("typeName", "and budgetID='1'").Rows[0][0]);
             Assert.Equal("350", b.BudgetGet("sum(budgetMoney)", ""));
             Assert.Equal(1, b.Delete("delete from budget where budgetID='2'"));
