@@ -1,5 +1,8 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace Finance
 {
@@ -19,6 +22,39 @@ namespace Finance
             btnSkin.Click += (s, e) => new norneto.Frm_Skin().Show(this);
             Controls.Add(btnLookup);
             Controls.Add(btnSkin);
+            LoadSkin();
+        }
+
+        /// <summary>
+        /// 加载皮肤选择保存的皮肤（数据文件夹的设置文件中的 Image、ImageColor、Color）
+        /// </summary>
+        private void LoadSkin()
+        {
+            string file = Path.Combine(dal.DebugFoldClass.Debugfole, norneto.SkinImageOrColor.SettingsFile);
+            if (!File.Exists(file))
+            {
+                return;
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(file);
+            string image = RedXml(doc, "Image");
+            string color = RedXml(doc, "Color");
+            if (image != "")
+            {
+                BackgroundImage = Image.FromStream(new MemoryStream(Convert.FromBase64String(image)));
+                BackColor = ColorTranslator.FromHtml(RedXml(doc, "ImageColor"));
+            }
+            else if (color != "")
+            {
+                BackColor = ColorTranslator.FromHtml(color);
+            }
+        }
+
+        private static string RedXml(XmlDocument doc, string name)
+        {
+            XmlNode node = doc.SelectSingleNode("/configuration/appSettings/add[@key='" + name + "']");
+            return node == null ? "" : node.Attributes["value"].Value;
         }
     }
 }

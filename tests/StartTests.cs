@@ -1,3 +1,7 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -25,6 +29,30 @@ namespace Tests
                 skin.Close();
                 lookup.Close();
                 main.Close();
+            });
+        }
+
+        [Fact]
+        public void MainWindow_OpensInTheSkinTheChooserSaved()
+        {
+            Db.Fresh();
+            norneto.SkinImageOrColor settings = new norneto.SkinImageOrColor();
+            settings.Fun_UpdateXML("Color", "");
+            settings.Fun_UpdateXML("Image", "");
+            Ui.Run(() =>
+            {
+                Finance.Frm_Main main = new Finance.Frm_Main();
+                Assert.Equal(new JMControlsEx.FormEx().BackColor, main.BackColor);
+                Assert.Null(main.BackgroundImage);
+                settings.Fun_UpdateXML("Color", "LemonChiffon");
+                Assert.Equal(Color.LemonChiffon, new Finance.Frm_Main().BackColor);
+                MemoryStream bmp = new MemoryStream();
+                new Bitmap(40, 30).Save(bmp, ImageFormat.Bmp);
+                settings.Fun_UpdateXML("Image", Convert.ToBase64String(bmp.ToArray()));
+                settings.Fun_UpdateXML("ImageColor", "#DEB887");
+                main = new Finance.Frm_Main();
+                Assert.Equal(40, main.BackgroundImage.Width);
+                Assert.Equal(ColorTranslator.FromHtml("#DEB887"), main.BackColor);
             });
         }
     }
