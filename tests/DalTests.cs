@@ -340,6 +340,10 @@ namespace Tests
             Assert.Equal("Delete", mx.TongBuDataZDMXGet("AccFlag", "where mxID='000002'"));
             Assert.True(mx.DataZDMXAdd(new Dictionary<string, object> { { "update DataZDMX set AccFlag='Update' where mxID='000002'", null } }));
             Assert.Equal(3, mx.TongBuDataZDMXFill("mxID", "").Rows.Count);
+            mx.insertsjzd("000004", "01", "O'Neil", "2012-02-11");
+            mx.updatesjzd("000004", "D'Arcy", "2012-02-12");
+            Assert.True(mx.ynchongfu("000009", "01", "D'Arcy"));
+            Assert.Equal("D'Arcy", mx.GetName_BD("name", "and mxID='000004'"));
         }
 
         [Fact]
@@ -351,7 +355,9 @@ namespace Tests
             fa.updatefa("二月", "2012-02-01", "2012-02-29", "1", "0001", "0", "0", "1");
             Assert.Equal("二月", fa.selectsz("BSFname", "where BSFid=1"));
             fa.deletesz("2");
-            Assert.Equal(new[] { "二月" }, Column(fa.selectdtsz(""), "BSFname"));
+            fa.insertfa("王's 月报", "2012-03-01", "2012-03-31", "1", "0001", "0", "0", "收支报表");
+            fa.updatefa("王's 三月", "2012-03-01", "2012-03-31", "1", "0001", "0", "0", "3");
+            Assert.Equal(new[] { "二月", "王's 三月" }, Column(fa.selectdtsz(""), "BSFname"));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 
 namespace DbHeapPer
 {
@@ -10,9 +11,9 @@ namespace DbHeapPer
     {
         DataTable Select(string sql);
         /// <summary>第一行第一列；没有行或值为NULL时返回null</summary>
-        object GetScalar(string sql);
-        int Insert(string sql);
-        int Update(string sql);
+        object GetScalar(string sql, params OleDbParameter[] parms);
+        int Insert(string sql, params OleDbParameter[] parms);
+        int Update(string sql, params OleDbParameter[] parms);
         int Delete(string sql);
         /// <summary>sql为count语句，大于0时返回true</summary>
         bool IsExists(string sql);

@@ -32,11 +32,13 @@ namespace DbHeapPer
             }
         }
 
-        public object GetScalar(string sql)
+        public object GetScalar(string sql, params OleDbParameter[] parms)
         {
             using (OleDbConnection conn = Open())
             {
-                object obj = new OleDbCommand(sql, conn).ExecuteScalar();
+                OleDbCommand cmd = new OleDbCommand(sql, conn);
+                cmd.Parameters.AddRange(parms);
+                object obj = cmd.ExecuteScalar();
                 return obj == DBNull.Value ? null : obj;
             }
         }
@@ -54,14 +56,14 @@ namespace DbHeapPer
             }
         }
 
-        public int Insert(string sql)
+        public int Insert(string sql, params OleDbParameter[] parms)
         {
-            return Execute(sql, null);
+            return Execute(sql, parms);
         }
 
-        public int Update(string sql)
+        public int Update(string sql, params OleDbParameter[] parms)
         {
-            return Execute(sql, null);
+            return Execute(sql, parms);
         }
 
         public int Delete(string sql)

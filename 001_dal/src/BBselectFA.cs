@@ -1,5 +1,6 @@
 using DbHeapPer;
 using System.Data;
+using System.Data.OleDb;
 namespace dal
 {
     public class BBSelectFA
@@ -22,14 +23,16 @@ namespace dal
         //GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
         public void insertfa(string BSFname, string BSFstartdate, string BSFstopdate, string BSFtype, string BSFaccount, string BSBMSX, string BSASFettle,string BBname)
         {
-            string tsql = "insert into BBSelectFA(BSFname,BSFstartdate,BSFstopdate,BSFtype,BSFaccount,BSBMSX,BSASFettle,BBname) values('" + BSFname + "','" + BSFstartdate + "','" + BSFstopdate + "','" + BSFtype + "','" + BSFaccount + "','" + BSBMSX + "','" + BSASFettle + "','" + BBname + "')";
-            idb.Insert(tsql);
+            string tsql = "insert into BBSelectFA(BSFname,BSFstartdate,BSFstopdate,BSFtype,BSFaccount,BSBMSX,BSASFettle,BBname) values(@BSFname,@BSFstartdate,@BSFstopdate,@BSFtype,@BSFaccount,@BSBMSX,@BSASFettle,@BBname)";
+            idb.Insert(tsql, new OleDbParameter("@BSFname", BSFname), new OleDbParameter("@BSFstartdate", BSFstartdate), new OleDbParameter("@BSFstopdate", BSFstopdate), new OleDbParameter("@BSFtype", BSFtype),
+                new OleDbParameter("@BSFaccount", BSFaccount), new OleDbParameter("@BSBMSX", BSBMSX), new OleDbParameter("@BSASFettle", BSASFettle), new OleDbParameter("@BBname", BBname));
         }
         //GenerationRegion(Region="") [修改***](../table processing/table_dataset_form.md/#IdxAdoUpdate4)
         public void updatefa(string BSFname, string BSFstartdate, string BSFstopdate, string BSFtype, string BSFaccount, string BSBMSX, string BSASFettle, string BSFid)
         {
-            string tsql = "update BBSelectFA set BSFname='" + BSFname + "',BSFstartdate='" + BSFstartdate + "',BSFstopdate='" + BSFstopdate + "',BSFtype='" + BSFtype + "',BSFaccount='" + BSFaccount + "',BSBMSX='" + BSBMSX + "',BSASFettle='" + BSASFettle + "' where BSFid=" + BSFid;
-            idb.Update(tsql);
+            string tsql = "update BBSelectFA set BSFname=@BSFname,BSFstartdate=@BSFstartdate,BSFstopdate=@BSFstopdate,BSFtype=@BSFtype,BSFaccount=@BSFaccount,BSBMSX=@BSBMSX,BSASFettle=@BSASFettle where BSFid=@BSFid";
+            idb.Update(tsql, new OleDbParameter("@BSFname", BSFname), new OleDbParameter("@BSFstartdate", BSFstartdate), new OleDbParameter("@BSFstopdate", BSFstopdate), new OleDbParameter("@BSFtype", BSFtype),
+                new OleDbParameter("@BSFaccount", BSFaccount), new OleDbParameter("@BSBMSX", BSBMSX), new OleDbParameter("@BSASFettle", BSASFettle), new OleDbParameter("@BSFid", BSFid));
         }
         //GenerationRegion(Region="") [删除***](../table processing/table_dataset_form.md/#IdxAdoDelete4)
         public void deletesz(string sql)

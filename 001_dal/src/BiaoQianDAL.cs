@@ -26,7 +26,7 @@ namespace dal
             else
             {
                 int _noSum = Convert.ToInt32(_no) + 1;
-                if (_noSum < 1000)
+                if (_noSum < 1000000)
                 {
                     _no = _noSum.ToString("000000");
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DbHeapPer;
 using System.Data;
+using System.Data.OleDb;
 namespace dal
 {
    public class DataZDMX
@@ -80,14 +81,14 @@ namespace dal
        //GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
        public void insertsjzd(string mxID, string zdID, string name, string AlterDate)
        {
-           string tsql = "insert into DataZDMX(mxID,zdID,name,AlterDate,AccFlag) values('" + mxID + "','" + zdID + "','" + name + "','" + AlterDate + "','Add')";
-           idb.Insert(tsql);
+           string tsql = "insert into DataZDMX(mxID,zdID,name,AlterDate,AccFlag) values(@mxID,@zdID,@name,@AlterDate,'Add')";
+           idb.Insert(tsql, new OleDbParameter("@mxID", mxID), new OleDbParameter("@zdID", zdID), new OleDbParameter("@name", name), new OleDbParameter("@AlterDate", AlterDate));
        }
        //GenerationRegion(Region="") [修改***](../table processing/table_dataset_form.md/#IdxAdoUpdate4)
        public void updatesjzd(string mxID, string  name, string AlterDate)
        {
-           string tsql = "update DataZDMX set name='" + name + "',AlterDate='" + AlterDate + "',AccFlag='Update' where mxID='" + mxID + "'";
-           idb.Update(tsql);
+           string tsql = "update DataZDMX set name=@name,AlterDate=@AlterDate,AccFlag='Update' where mxID=@mxID";
+           idb.Update(tsql, new OleDbParameter("@name", name), new OleDbParameter("@AlterDate", AlterDate), new OleDbParameter("@mxID", mxID));
        }
 
        public void Update(string _strSql)
@@ -118,7 +119,8 @@ namespace dal
        /// <returns></returns>
        public bool ynchongfu(string mxID,string zdID,string name)
        {
-           object obj = idb.GetScalar("select count(*) from DataZDMX where zdID='" + zdID + "' and name='" + name + "' and mxID<>'"+mxID  + "' and (AccFlag<>'Delete' or AccFlag is null)");
+           object obj = idb.GetScalar("select count(*) from DataZDMX where zdID=@zdID and name=@name and mxID<>@mxID and (AccFlag<>'Delete' or AccFlag is null)",
+               new OleDbParameter("@zdID", zdID), new OleDbParameter("@name", name), new OleDbParameter("@mxID", mxID));
            if (obj.ToString() == "0")
            {
                return false;

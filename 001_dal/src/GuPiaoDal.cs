@@ -31,7 +31,7 @@ namespace dal
             else
             {
                 int t = System.Convert.ToInt32(ID.Substring(8)) + 1;
-                if (t < 1000)
+                if (t < 1000000)
                 {
                     ID = _Date + t.ToString("000000");
                 }

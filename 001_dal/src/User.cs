@@ -60,7 +60,7 @@ namespace dal
         /// 添加用户--
         /// </summary>
         //GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
-        public void insertus(string bianhao,string yongname, string zsname, string denglupwd, string srsp, string qqmsn, string xueli, string sssf, string xingbie, string Industries, string shoujihaoma, string qudao, string AlterDate, string vipdangqianjibie, string vipjishi, string ServerID, string Age, byte[] toux)
+        public bool insertus(string bianhao,string yongname, string zsname, string denglupwd, string srsp, string qqmsn, string xueli, string sssf, string xingbie, string Industries, string shoujihaoma, string qudao, string AlterDate, string vipdangqianjibie, string vipjishi, string ServerID, string Age, byte[] toux)
         {
             string tsql = "insert into Users";
             tsql += "(bianhao,YongName,zsname,dengluPwd,srsp,qqmsn,xueli,sssf,xingbie,pdadmin,Industries,shoujihaoma,qudao,AlterDate,vipdangqianjibie,vipjishi,ServerID,Age,userpic)";
@@ -78,7 +78,7 @@ namespace dal
                 TextParm("@ServerID", ServerID), TextParm("@Age", Age), picParm };
             Dictionary<string, object> _zhi = new Dictionary<string, object>();
             _zhi.Add(tsql, parm);
-            idb.Transaction(_zhi);
+            return idb.Transaction(_zhi);
         }
         ////GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
         public int InsertUsers(string tsql)
@@ -88,7 +88,7 @@ namespace dal
 
 
         //GenerationRegion(Region="") [修改***](../table processing/table_dataset_form.md/#IdxAdoUpdate4)
-        public void updateus(string bianhao, string zsname, string denglupwd, string srsp, string qqmsn, string xueli, string sssf, string xingbie, string Industries, string shoujihaoma, string qudao, string AlterDate, string vipdangqianjibie,  string ServerID, string Age, byte[] toux)
+        public bool updateus(string bianhao, string zsname, string denglupwd, string srsp, string qqmsn, string xueli, string sssf, string xingbie, string Industries, string shoujihaoma, string qudao, string AlterDate, string vipdangqianjibie,  string ServerID, string Age, byte[] toux)
         {
             OleDbParameter picParm = new OleDbParameter("@PicImg", System.Data.OleDb.OleDbType.LongVarBinary, toux.Length);
             picParm.Value = toux;
@@ -104,6 +104,7 @@ namespace dal
             Dictionary<string, object> _zhi = new Dictionary<string, object>();
             _zhi.Add(tsql, parm);
             bool _bok = idb.Transaction(_zhi);
+            return _bok;
         }
 
         private static OleDbParameter TextParm(string name, string value)

@@ -31,7 +31,7 @@ namespace dal
             else
             {
                 int i = Convert.ToInt32(str.TrimEnd('S')) + 1;
-                if (i < 1000)
+                if (i < 1000000)
                 {
                     str = i.ToString("000000");
                 }
@@ -100,7 +100,7 @@ namespace dal
         public DataTable IncomeFill(string zid, string where)
         {
             string str = "";
-            if (where.TrimStart().StartsWith("where"))
+            if (where != null && where.TrimStart().StartsWith("where"))
             {
                 str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5).ToString();
             }
@@ -233,8 +233,8 @@ namespace dal
         /// <returns></returns>
         public bool IsExists(string where)
         {
-            object obj = idb.GetScalar("select count(*) from (select glID from income where AccFlag<>'Delete' group by glID)");
-            return Convert.ToInt32(obj) > 1;
+            object obj = idb.GetScalar("select count(*) from (select glID from income where AccFlag<>'Delete' " + where + " group by glID)");
+            return Convert.ToInt32(obj) > 0;
         }
         #endregion
 
