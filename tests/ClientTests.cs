@@ -48,6 +48,13 @@ namespace Tests
             File.WriteAllBytes(partial, served.Take(150000).ToArray());
             up.DownLoadPath("0007", partial, PimServer.Server.UpdateFile);
             Assert.Equal(served, File.ReadAllBytes(partial));
+
+            // the server cannot be reached: the partial file is left closed, to be resumed later
+            Pim.Settings["Client_UpService_UpService"] = "http://127.0.0.1:9/UpService.asmx";
+            UpData offline = new UpData(Settings("不使用代理"));
+            Pim.Settings["Client_UpService_UpService"] = Pim.Root + "UpService.asmx";
+            Assert.Throws<WebException>(() => offline.DownLoadPath("0007", partial, PimServer.Server.UpdateFile));
+            new FileStream(partial, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

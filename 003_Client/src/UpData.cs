@@ -80,27 +80,33 @@ namespace Client
             {
                 //配置文件输出流的操作参数
                 localFileStream = new FileStream(str, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-                //获取客户端下载文件的大小 进行文件追加 或者称：断点续传
-                localFileLen = localFileStream.Length;
-                //获取某段流数据
-                fileData = this.ser.GetFile(pid, str2, localFileLen, nFileLen);
-                if (fileData != null)
+                try
                 {
-                    //将读取文件流的位置设置为复制内容后的位置
-                    localFileStream.Seek(localFileLen, SeekOrigin.Begin);
-                    //获取配置文件读取操作的文件大小
-                    nFileLen = fileData.Length;
-                    //输出文件的某段流数据
-                    localFileStream.Write(fileData, 0, nFileLen);
+                    //获取客户端下载文件的大小 进行文件追加 或者称：断点续传
+                    localFileLen = localFileStream.Length;
+                    //获取某段流数据
+                    fileData = this.ser.GetFile(pid, str2, localFileLen, nFileLen);
+                    if (fileData != null)
+                    {
+                        //将读取文件流的位置设置为复制内容后的位置
+                        localFileStream.Seek(localFileLen, SeekOrigin.Begin);
+                        //获取配置文件读取操作的文件大小
+                        nFileLen = fileData.Length;
+                        //输出文件的某段流数据
+                        localFileStream.Write(fileData, 0, nFileLen);
+                    }
+                    else
+                        sucsessflag = -1;
+                    //刷新缓冲区
+                    localFileStream.Flush();
                 }
-                else
-                    sucsessflag = -1;
-                //刷新缓冲区
-                localFileStream.Flush();
-                //关闭文件资源
-                localFileStream.Close();
-                //释放文件资源
-                localFileStream.Dispose();
+                finally
+                {
+                    //关闭文件资源
+                    localFileStream.Close();
+                    //释放文件资源
+                    localFileStream.Dispose();
+                }
             }
         }
 
