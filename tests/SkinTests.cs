@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using JMControlsEx;
@@ -94,6 +95,9 @@ namespace Tests
                 {
                     Assert.Equal("成为佳盟会员，您就可以使用该皮肤！", Ui.Message(() => Ui.Click(members)));
                 }
+                // the server cannot be reached when a picture is chosen
+                typeof(Frm_Skin).GetField("WebStencilPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(skin, "http://127.0.0.1:9/ZHSkin");
+                Assert.Equal("皮肤下载失败，请检查网络连接！", Ui.Message(() => Ui.Click(free[6])));
                 Assert.Equal(ColorTranslator.FromHtml("#DEB887"), owner.BackColor);
                 Assert.Equal(saved, File.ReadAllText(Path.Combine(dir, SkinImageOrColor.SettingsFile)));
                 skin.Close();

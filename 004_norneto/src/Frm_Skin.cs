@@ -404,9 +404,8 @@ namespace norneto
                 System.Data.DataRow[] dr1 = ServerDT.Select("vip='0' and type<>'c'", "id desc");
                 int k = 0;
                 // The first five vip '0' rows go first, of any type, in the order ServerDT holds
-                // them. With fewer than five such rows dr0[i] throws, the catch returns null, and
-                // the page shows no tiles.
-                for (int i = 0; i < 5; i++)
+                // them, or all of them when there are fewer than five.
+                for (int i = 0; i < 5 && i < dr0.Length; i++)
                 {
                     NewServerDT.Rows.Add(1);
                     NewServerDT.Rows[i]["id"] = dr0[i].ItemArray[0].ToString().Trim();
@@ -647,15 +646,26 @@ namespace norneto
                 }
             }
             // Image tiles carry a thumbnail. Selecting one downloads the full .jpg into the Skin
-            // directory, replacing any earlier copy, and applies it to this form and its owner.
+            // directory, replacing any earlier copy, and applies it to this form and its owner;
+            // when the download fails, a message says so and nothing changes.
             // Owner must be a FormEx, since it is cast without a check.
             if (jPicb.Image != null)
             {
                 //根据皮肤名字从网络下载皮肤图片
-                System.Net.WebClient down = new System.Net.WebClient();
                 string WebImgStencilPath = WebStencilPath + "/" + jPicb.ZImageNames + ".jpg";
                 string ClientPath = GetSkinFilePath(jPicb.ZImageNames, ".jpg");
-                down.DownloadFile(WebImgStencilPath, ClientPath);
+                try
+                {
+                    using (System.Net.WebClient down = new System.Net.WebClient())
+                    {
+                        down.DownloadFile(WebImgStencilPath, ClientPath);
+                    }
+                }
+                catch (System.Net.WebException)
+                {
+                    MessageBoxJ.Show("皮肤下载失败，请检查网络连接！");
+                    return;
+                }
 
                 System.IO.FileStream fs = new System.IO.FileStream(ClientPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.Drawing.Image imageBackground = System.Drawing.Image.FromStream(fs); //实例化Image对象.
@@ -749,6 +759,12 @@ namespace norneto
                 {
                     for (int i = 0; i < NewServerDT.Rows.Count; i++)
                     {
+                        // Closing the form cancels the worker: no further tiles are fetched.
+                        if (backgroundWorker1.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                         if (NewServerDT.Rows[i]["vip"].ToString().ToLower() == "0")
                         {
                             // The position is sent as "x^y"; the handler reads the first and last
@@ -949,6 +965,12 @@ namespace norneto
                 {
                     for (int i = 0; i < NewServerDT.Rows.Count; i++)
                     {
+                        // Closing the form cancels the worker: no further tiles are fetched.
+                        if (backgroundWorker2.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                         if (NewServerDT.Rows[i]["vip"].ToString() != "0")
                         {
                             string StrPositon = XPos.ToString() + "^" + YPos.ToString();
@@ -1141,10 +1163,20 @@ namespace norneto
             if (jPicb.Image != null)
             {
                 //根据皮肤名字从网络下载皮肤图片
-                System.Net.WebClient down = new System.Net.WebClient();
                 string WebImgStencilPath = WebStencilPath + "/" + jPicb.ZImageNames + ".jpg";
                 string ClientPath = GetSkinFilePath(jPicb.ZImageNames, ".jpg");
-                down.DownloadFile(WebImgStencilPath, ClientPath);
+                try
+                {
+                    using (System.Net.WebClient down = new System.Net.WebClient())
+                    {
+                        down.DownloadFile(WebImgStencilPath, ClientPath);
+                    }
+                }
+                catch (System.Net.WebException)
+                {
+                    MessageBoxJ.Show("皮肤下载失败，请检查网络连接！");
+                    return;
+                }
 
                 System.IO.FileStream fs = new System.IO.FileStream(ClientPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.Drawing.Image imageBackground = System.Drawing.Image.FromStream(fs); //实例化Image对象.
