@@ -185,8 +185,13 @@ namespace ggcx
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // This also runs when FillDGV returns early or finds no rows, so the loading picture
-            // is always hidden.
+            // is always hidden. A search that fails, such as a city text that is not a valid
+            // pattern, says so.
             pictureBox1.Visible = false;
+            if (e.Error != null)
+            {
+                MessageBoxJ.Show("信息加载失败！");
+            }
         }
 
     }
