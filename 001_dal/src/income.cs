@@ -233,8 +233,7 @@ namespace dal
         /// <returns></returns>
         public bool IsExists(string where)
         {
-            object obj = idb.GetScalar("select count(*) from (select glID from income where AccFlag<>'Delete' " + where + " group by glID)");
-            return Convert.ToInt32(obj) > 0;
+            return idb.IsExists("select count(*) from (select glID from income where AccFlag<>'Delete' " + where + " group by glID)");
         }
         #endregion
 
