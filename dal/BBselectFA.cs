@@ -6,13 +6,13 @@ namespace dal
     public class BBSelectFA
     {
         IDBHelper idb = DbHelPerFactory.GetSqlControl();
-        //GenerationRegion(Region="") [填充方法***](../table processing/table_dataset_form.md/#IdxBindDataSource4)
+        //填充方法
         public System.Data.DataTable selectdtsz(string where)
         {
             System.Data.DataTable dt = idb.Select("select * from BBSelectFA " + where);
             return dt;
         }
-        //GenerationRegion(Region="") [*返回select语句的第一行第一列的值***](../table processing/table_dataset_form.md/#IdxAdoGetValue5)
+        //返回select语句的第一行第一列的值
         public string selectsz(string liename, string where)
         {
             object obj = idb.GetScalar("select " + liename + " from BBSelectFA " + where);
@@ -20,21 +20,21 @@ namespace dal
             if (obj != null) retus = obj.ToString();
             return retus;
         }
-        //GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
+        //插入
         public void insertfa(string BSFname, string BSFstartdate, string BSFstopdate, string BSFtype, string BSFaccount, string BSBMSX, string BSASFettle,string BBname)
         {
             string tsql = "insert into BBSelectFA(BSFname,BSFstartdate,BSFstopdate,BSFtype,BSFaccount,BSBMSX,BSASFettle,BBname) values(@BSFname,@BSFstartdate,@BSFstopdate,@BSFtype,@BSFaccount,@BSBMSX,@BSASFettle,@BBname)";
             idb.Insert(tsql, new OleDbParameter("@BSFname", BSFname), new OleDbParameter("@BSFstartdate", BSFstartdate), new OleDbParameter("@BSFstopdate", BSFstopdate), new OleDbParameter("@BSFtype", BSFtype),
                 new OleDbParameter("@BSFaccount", BSFaccount), new OleDbParameter("@BSBMSX", BSBMSX), new OleDbParameter("@BSASFettle", BSASFettle), new OleDbParameter("@BBname", BBname));
         }
-        //GenerationRegion(Region="") [修改***](../table processing/table_dataset_form.md/#IdxAdoUpdate4)
+        //修改
         public void updatefa(string BSFname, string BSFstartdate, string BSFstopdate, string BSFtype, string BSFaccount, string BSBMSX, string BSASFettle, string BSFid)
         {
             string tsql = "update BBSelectFA set BSFname=@BSFname,BSFstartdate=@BSFstartdate,BSFstopdate=@BSFstopdate,BSFtype=@BSFtype,BSFaccount=@BSFaccount,BSBMSX=@BSBMSX,BSASFettle=@BSASFettle where BSFid=@BSFid";
             idb.Update(tsql, new OleDbParameter("@BSFname", BSFname), new OleDbParameter("@BSFstartdate", BSFstartdate), new OleDbParameter("@BSFstopdate", BSFstopdate), new OleDbParameter("@BSFtype", BSFtype),
                 new OleDbParameter("@BSFaccount", BSFaccount), new OleDbParameter("@BSBMSX", BSBMSX), new OleDbParameter("@BSASFettle", BSASFettle), new OleDbParameter("@BSFid", BSFid));
         }
-        //GenerationRegion(Region="") [删除***](../table processing/table_dataset_form.md/#IdxAdoDelete4)
+        //删除
         public void deletesz(string sql)
         {
             string tsql = "delete from BBSelectFA where BSFid in(" + sql + ")";

@@ -22,7 +22,7 @@ namespace dal
             }
             
         }
-       //GenerationRegion(Region="") [填充方法***](../table processing/table_dataset_form.md/#IdxBindDataSource4)
+       //填充方法
        public System.Data.DataTable FillZD_GD(string zd, string typename,string where,bool order)
        {
            string tsql = "select "+zd+" from View_ZD_GD where zdname='"+typename +"'";
@@ -37,7 +37,7 @@ namespace dal
            System.Data.DataTable dt = idb.Select(tsql);
            return dt;
        }
-       //GenerationRegion(Region="") [填充方法***](../table processing/table_dataset_form.md/#IdxBindDataSource4)
+       //填充方法
        public System.Data.DataTable FillZD_BD(string zd, string typename, string where, bool order)
        {
            string tsql = "select " + zd + " from View_ZD_BD where zdname='" + typename + "' and (AccFlag<>'Delete' or AccFlag is null)";
@@ -52,7 +52,7 @@ namespace dal
            System.Data.DataTable dt = idb.Select(tsql);
            return dt;
        }
-       //GenerationRegion(Region="") [*返回select语句的第一行第一列的值***](../table processing/table_dataset_form.md/#IdxAdoGetValue5)
+       //返回select语句的第一行第一列的值
        public string GetName_GD(string zdm, string where)
        {
            string tsql = "select " + zdm + " from View_ZD_GD";
@@ -78,13 +78,13 @@ namespace dal
            if (obj != null && obj != DBNull.Value) retus = obj.ToString();
            return retus;
        }
-       //GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
+       //插入
        public void insertsjzd(string mxID, string zdID, string name, string AlterDate)
        {
            string tsql = "insert into DataZDMX(mxID,zdID,name,AlterDate,AccFlag) values(@mxID,@zdID,@name,@AlterDate,'Add')";
            idb.Insert(tsql, new OleDbParameter("@mxID", mxID), new OleDbParameter("@zdID", zdID), new OleDbParameter("@name", name), new OleDbParameter("@AlterDate", AlterDate));
        }
-       //GenerationRegion(Region="") [修改***](../table processing/table_dataset_form.md/#IdxAdoUpdate4)
+       //修改
        public void updatesjzd(string mxID, string  name, string AlterDate)
        {
            string tsql = "update DataZDMX set name=@name,AlterDate=@AlterDate,AccFlag='Update' where mxID=@mxID";
@@ -96,13 +96,13 @@ namespace dal
            idb.Update(_strSql);
        }
 
-       //GenerationRegion(Region="") [删除***](../table processing/table_dataset_form.md/#IdxAdoDelete4)
+       //删除
        public void deletesjzd(string sql, string AlterDate)
        {
            string tsql = "update DataZDMX set AlterDate='" + AlterDate + "',AccFlag='Delete' where mxID in (" + sql  + ")";
            idb.Update(tsql);
        }
-       //GenerationRegion(Region="") [*返回select语句的第一行第一列的值***](../table processing/table_dataset_form.md/#IdxAdoGetValue5)
+       //返回select语句的第一行第一列的值
        public string ynzhanyong(string liename, string where)
        {
            object obj = idb.GetScalar("select " + liename + " from View_zysjzd " + where);

@@ -25,7 +25,7 @@ namespace dal
             return Autoid;
             
         }
-        //GenerationRegion(Region="") [填充方法***](../table processing/table_dataset_form.md/#IdxBindDataSource4)
+        //填充方法
         public System.Data.DataTable SelectPayment(string zid, string _where)
         {
             System.Data.DataTable dt = idb.Select("select " + zid + " from Payment " + _where);

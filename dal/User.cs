@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using DbHeapPer;
 using System.Data;
 using System.Data.OleDb;
-//USES [Table("Users")](../Coding/SubSystem/DataModel/Entity_001_002.md/#Table)
 namespace dal
 {
     public class User
     {
         IDBHelper idb=DbHelPerFactory.GetSqlControl();
-        //GenerationRegion(Region="") [填充方法***](../table processing/table_dataset_form.md/#IdxBindDataSource4)
+        //填充方法
         public System.Data.DataTable UserFill(string zid, string where)
         {
             System.Data.DataTable dt = idb.Select("select " + zid + " from Users" + " " + where + " order by bianhao");
@@ -44,7 +43,6 @@ namespace dal
         {
             return idb.Update(_tsql);
         }
-        //AutoGenerationRegion(Region="[AutoNumAuto4020](../GeneratingPrimaryKeys/AutoNumGenTech.md/#AutoNumAuto4020)")
         public string autoid()  //代码存储表编号自动生成器  
         {
             string ret = "0001";  //规定从0001开始编号，序号是字符串类型的
@@ -59,7 +57,7 @@ namespace dal
         /// <summary>
         /// 添加用户--
         /// </summary>
-        //GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
+        //插入
         public bool insertus(string bianhao,string yongname, string zsname, string denglupwd, string srsp, string qqmsn, string xueli, string sssf, string xingbie, string Industries, string shoujihaoma, string qudao, string AlterDate, string vipdangqianjibie, string vipjishi, string ServerID, string Age, byte[] toux)
         {
             string tsql = "insert into Users";
@@ -80,14 +78,14 @@ namespace dal
             _zhi.Add(tsql, parm);
             return idb.Transaction(_zhi);
         }
-        ////GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
+        //插入
         public int InsertUsers(string tsql)
         {
             return idb.Insert(tsql);
         }
 
 
-        //GenerationRegion(Region="") [修改***](../table processing/table_dataset_form.md/#IdxAdoUpdate4)
+        //修改
         public bool updateus(string bianhao, string zsname, string denglupwd, string srsp, string qqmsn, string xueli, string sssf, string xingbie, string Industries, string shoujihaoma, string qudao, string AlterDate, string vipdangqianjibie,  string ServerID, string Age, byte[] toux)
         {
             OleDbParameter picParm = new OleDbParameter("@PicImg", System.Data.OleDb.OleDbType.LongVarBinary, toux.Length);

@@ -7,13 +7,13 @@ namespace dal
     public class bankaccount  //（我的账户）
     {
         IDBHelper idb = DbHelPerFactory.GetSqlControl();
-        //GenerationRegion(Region="") [填充方法***](../table processing/table_dataset_form.md/#IdxBindDataSource4)
+        //填充方法
         public System.Data.DataTable selectdt(string where)
         {
             System.Data.DataTable dt = idb.Select("SELECT bankaccount.*, account.accountname, Users.zsname, Users_1.zsname, DataZDMX.name FROM (((bankaccount Left JOIN account ON bankaccount.accountID = account.accountID) Left JOIN Users ON bankaccount.khr = Users.ServerID) Left JOIN Users AS Users_1 ON bankaccount.cyr = Users_1.ServerID) Left JOIN DataZDMX ON bankaccount.khjb = DataZDMX.mxID " + where);
             return dt;
         }
-        //GenerationRegion(Region="") [*返回select语句的第一行第一列的值***](../table processing/table_dataset_form.md/#IdxAdoGetValue5)
+        //返回select语句的第一行第一列的值
         public string selectsz(string liename, string where)
         {
             object obj = idb.GetScalar("select " + liename + " from bankaccount " + where);
@@ -21,7 +21,6 @@ namespace dal
             if (obj != null) retus = obj.ToString();
             return retus;
         }
-        //AutoGenerationRegion(Region="[AutoNumAuto4020](../GeneratingPrimaryKeys/AutoNumGenTech.md/#AutoNumAuto4020)")
         public string autoid()  //代码存储表编号自动生成器  
         {           
             object objValue = idb.GetScalar("select max(bankaccountID) from bankaccount");
@@ -34,23 +33,23 @@ namespace dal
                 return (Convert.ToInt64(objValue) + 1).ToString().PadLeft(4, '0');
             }
         }
-        //GenerationRegion(Region="") [插入***](../table processing/table_dataset_form.md/#IdxAdoInsert3)
+        //插入
         public void insertmm(string sql)
         {
             idb.Insert(sql);
         }
-        //GenerationRegion(Region="") [修改***](../table processing/table_dataset_form.md/#IdxAdoUpdate4)
+        //修改
         public void updatemm(string sql)
         {
             idb.Update(sql);
         }
-        //GenerationRegion(Region="") [删除***](../table processing/table_dataset_form.md/#IdxAdoDelete4)
+        //删除
         public void deletemmx(string where)
         {
             string tsql = "delete * from bankaccount " + where;
             idb.Delete(tsql);
         }
-        //GenerationRegion(Region="") [删除***](../table processing/table_dataset_form.md/#IdxAdoDelete4)
+        //删除
         public void deletemm(string sql)
         {
             string tsql = "delete from bankaccount where bankaccountID in(" + sql + ")";

@@ -8,7 +8,7 @@ namespace dal
     public class duankouDAL 
 	{
         IDBHelper idb = DbHelPerFactory.GetSqlControl();
-        //GenerationRegion(Region="") [*根据字段名称获得数据***](../table processing/table_dataset_form.md/#IdxAdoGetValue5)
+        //根据字段名称获得数据
         public string SelectDuankou(string liename, string and)
         {
             object obj = idb.GetScalar("select " + liename + " from duankou where bianhaoID<>'99' " + and);
@@ -16,7 +16,6 @@ namespace dal
             if (obj != null) retus = obj.ToString();
             return retus;
         }
-        //AutoGenerationRegion(Region="[AutoNumAuto4020](../GeneratingPrimaryKeys/AutoNumGenTech.md/#AutoNumAuto4020)")
         public string autoid()  //代码存储表编号自动生成器  
         {
 

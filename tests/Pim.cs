@@ -7,7 +7,7 @@ namespace Tests
     /// <summary>
     /// The server stand-in, started once for the run on 127.0.0.1. Mono reads application settings
     /// from the entry assembly's config, which a test domain lacks, so the two web-service URLs
-    /// are set here as the start's App.config sets them.
+    /// are set here as the program's App.config sets them.
     /// </summary>
     public static class Pim
     {
