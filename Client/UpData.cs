@@ -69,23 +69,21 @@ namespace Client
         public void DownLoadPath(string pid, string strClientFilePath, string fileName)
         {
             FileStream localFileStream;
-            string str = strClientFilePath;
-            string str2 = fileName;
             int nFileLen = 1024 * 100;//获取文件的长度，并作为读取标志，也可以用于确定最后是否下载完成
-            byte[] fileData = new byte[nFileLen];
+            byte[] fileData;
 
             long localFileLen = 0;
             int sucsessflag = 1;//用于标识是否下载成功 1 成功 其它 不成功
             while (sucsessflag > 0)
             {
                 //配置文件输出流的操作参数
-                localFileStream = new FileStream(str, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                localFileStream = new FileStream(strClientFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                 try
                 {
                     //获取客户端下载文件的大小 进行文件追加 或者称：断点续传
                     localFileLen = localFileStream.Length;
                     //获取某段流数据
-                    fileData = this.ser.GetFile(pid, str2, localFileLen, nFileLen);
+                    fileData = this.ser.GetFile(pid, fileName, localFileLen, nFileLen);
                     if (fileData != null)
                     {
                         //将读取文件流的位置设置为复制内容后的位置

@@ -58,7 +58,7 @@ namespace dal
             else
             {
                 Int64 t = System.Convert.ToInt64(ID) + 1;
-                if (t < System.Convert.ToInt64("1000000000"))
+                if (t < 1000000000)
                 {
                     ID = t.ToString("0000000000");
                 }
@@ -109,7 +109,7 @@ namespace dal
             string stringgp = "select count(*) as hs from GPJiaoYi where account='" + SqlText(_ID) + "' and AccFlag<>'Delete'";
             string stringjj = "select count(*) as hs from JJJiaoYi where account='" + SqlText(_ID) + "' and AccFlag<>'Delete'";
             Object obj = idb.GetScalar("select sum(hs) from (" + stringgp + " union " + stringjj + ") as GPJiaoYi");
-            return System.Convert.ToInt32(obj) > 0 ? true : false;
+            return System.Convert.ToInt32(obj) > 0;
         }
 
 

@@ -101,13 +101,12 @@ namespace dal
             tsql = tsql + " where bianhao=@bianhao";
             Dictionary<string, object> _zhi = new Dictionary<string, object>();
             _zhi.Add(tsql, parm);
-            bool _bok = idb.Transaction(_zhi);
-            return _bok;
+            return idb.Transaction(_zhi);
         }
 
         private static OleDbParameter TextParm(string name, string value)
         {
-            return new OleDbParameter(name, (object)value ?? string.Empty);
+            return new OleDbParameter(name, value ?? string.Empty);
         }
        
     }

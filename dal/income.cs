@@ -102,7 +102,7 @@ namespace dal
             string str = "";
             if (where != null && where.TrimStart().StartsWith("where"))
             {
-                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5).ToString();
+                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5);
             }
             else
             {
@@ -148,7 +148,7 @@ namespace dal
             string str = "";
             if (where.TrimStart().StartsWith("where"))
             {
-                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5).ToString();
+                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5);
             }
             else
             {
@@ -158,7 +158,6 @@ namespace dal
             string strcx;
             if (obj != null)
             {
-                strcx = obj.ToString();
                 strcx = Convert.ToDecimal(obj).ToString("n2");
             }
             else
@@ -181,7 +180,7 @@ namespace dal
             string str = "";
             if (where.TrimStart().StartsWith("where"))
             {
-                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5).ToString();
+                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5);
             }
             else
             {
@@ -216,7 +215,7 @@ namespace dal
             string str = "";
             if (where.TrimStart().StartsWith("where"))
             {
-                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5).ToString();
+                str = "where AccFlag<>'Delete' and " + where.TrimStart().Substring(5);
             }
             else
             {

@@ -15,7 +15,7 @@ namespace dal
         public TreeNode SZtype(string zhi, bool mokuai)
         {
             DataTable dt = idb.Select("select * from shouzhitype where typeID like '" + zhi + " and (AccFlag<>'Delete' or AccFlag is null) order by typeID");
-            string typeid = zhi.Split('%')[0].ToString();
+            string typeid = zhi.Split('%')[0];
             TreeNode task = new TreeNode();
             task.Tag = dt.Rows[0]["typeID"].ToString();
             task.Text = dt.Rows[0][1].ToString();
@@ -48,7 +48,7 @@ namespace dal
         public TreeNode AssetsSZType(string zhi,string where)
         {
             DataTable dt = idb.Select("select * from shouzhitype where typeID like '" + zhi + " and (AccFlag<>'Delete' or AccFlag is null) "+where+" order by typeID");
-            string typeid = zhi.Split('%')[0].ToString();
+            string typeid = zhi.Split('%')[0];
             TreeNode task = new TreeNode();
             task.Tag = dt.Rows[0]["typeID"].ToString();
             task.Text = dt.Rows[0][1].ToString();
@@ -112,7 +112,7 @@ namespace dal
             }
             else
             {
-                ids = id + "1".ToString().PadLeft(len - id.Length, '0');
+                ids = id + "1".PadLeft(len - id.Length, '0');
             }
             return ids;
         }
