@@ -682,7 +682,7 @@ namespace norneto
                 byte[] comdata = Fun_ImageToByteArray(imageBackground);
                 string StrImage = Convert.ToBase64String(comdata);
                 SIOC.Fun_UpdateXML("Image", StrImage);
-                SIOC.Fun_UpdateXML("ImageColor", jPicb.Tag == null ? "" : jPicb.Tag.ToString()); ;
+                SIOC.Fun_UpdateXML("ImageColor", jPicb.Tag == null ? "" : jPicb.Tag.ToString());
             }
             else
             {
@@ -801,10 +801,10 @@ namespace norneto
                                     {
                                         // Tile names carry the 1-based position on the current
                                         // page, so the same names recur on every page.
-                                        JMPBNames = ("jm_jpb_Skin" + (i + 1).ToString());
-                                        JMVIPJiBie = (NewServerDT.Rows[i]["vip"].ToString());
-                                        JMImageNames = (NewServerDT.Rows[i]["name"].ToString());
-                                        SkinColor = (NewServerDT.Rows[i]["color"].ToString());
+                                        JMPBNames = "jm_jpb_Skin" + (i + 1).ToString();
+                                        JMVIPJiBie = NewServerDT.Rows[i]["vip"].ToString();
+                                        JMImageNames = NewServerDT.Rows[i]["name"].ToString();
+                                        SkinColor = NewServerDT.Rows[i]["color"].ToString();
                                         if (Tempdr[0].ItemArray[1].ToString().ToLower() == "c")
                                         {
                                             // The payload is five '^'-separated fields: colour or
@@ -827,10 +827,10 @@ namespace norneto
 
                             if (NewServerDT.Rows[i]["type"].ToString().ToLower() == "c")
                             {
-                                JMPBNames = ("jm_jpb_Skin" + (i + 1).ToString());
-                                JMVIPJiBie = (NewServerDT.Rows[i]["vip"].ToString());
-                                JMImageNames = (NewServerDT.Rows[i]["name"].ToString());
-                                SkinColor = (NewServerDT.Rows[i]["color"].ToString());
+                                JMPBNames = "jm_jpb_Skin" + (i + 1).ToString();
+                                JMVIPJiBie = NewServerDT.Rows[i]["vip"].ToString();
+                                JMImageNames = NewServerDT.Rows[i]["name"].ToString();
+                                SkinColor = NewServerDT.Rows[i]["color"].ToString();
                                 backgroundWorker1.ReportProgress(2, NewServerDT.Rows[i]["name"].ToString() + "^" + JMPBNames + "^" + JMVIPJiBie + "^" + JMImageNames + "^" + SkinColor);
                             }
                             else if (NewServerDT.Rows[i]["type"].ToString().ToLower() == "i")
@@ -844,10 +844,10 @@ namespace norneto
                                 {
                                     //下载图片
                                     down.DownloadFile(WebStencilPath + Http, DNames);
-                                    JMPBNames = ("jm_jpb_Skin" + (i + 1).ToString());
-                                    JMVIPJiBie = (NewServerDT.Rows[i]["vip"].ToString());
-                                    JMImageNames = (NewServerDT.Rows[i]["name"].ToString());
-                                    SkinColor = (NewServerDT.Rows[i]["color"].ToString());
+                                    JMPBNames = "jm_jpb_Skin" + (i + 1).ToString();
+                                    JMVIPJiBie = NewServerDT.Rows[i]["vip"].ToString();
+                                    JMImageNames = NewServerDT.Rows[i]["name"].ToString();
+                                    SkinColor = NewServerDT.Rows[i]["color"].ToString();
                                     backgroundWorker1.ReportProgress(3, DNames + "^" + JMPBNames + "^" + JMVIPJiBie + "^" + JMImageNames + "^" + SkinColor);
                                 }
                                 catch
@@ -1000,10 +1000,10 @@ namespace norneto
                                     System.Data.DataRow[] Tempdr = VIPDownDT.Select("id='" + NewServerDT.Rows[i]["id"].ToString() + "'");
                                     if (Tempdr.Length > 0)
                                     {
-                                        JMPBNames = ("jm_jpb_VipSkin" + (i + 1).ToString());
-                                        JMVIPJiBie = (NewServerDT.Rows[i]["vip"].ToString());
-                                        JMImageNames = (NewServerDT.Rows[i]["name"].ToString());
-                                        SkinColor = (NewServerDT.Rows[i]["color"].ToString());
+                                        JMPBNames = "jm_jpb_VipSkin" + (i + 1).ToString();
+                                        JMVIPJiBie = NewServerDT.Rows[i]["vip"].ToString();
+                                        JMImageNames = NewServerDT.Rows[i]["name"].ToString();
+                                        SkinColor = NewServerDT.Rows[i]["color"].ToString();
                                         if (Tempdr[0].ItemArray[1].ToString().ToLower() == "c")
                                         {
                                             backgroundWorker2.ReportProgress(2, NewServerDT.Rows[i]["name"].ToString() + "^" + JMPBNames + "^" + JMVIPJiBie + "^" + JMImageNames + "^" + SkinColor);
@@ -1020,10 +1020,10 @@ namespace norneto
 
                             if (NewServerDT.Rows[i]["type"].ToString().ToLower() == "c")
                             {
-                                JMPBNames = ("jm_jpb_VipSkin" + (i + 1).ToString());
-                                JMVIPJiBie = (NewServerDT.Rows[i]["vip"].ToString());
-                                JMImageNames = (NewServerDT.Rows[i]["name"].ToString());
-                                SkinColor = (NewServerDT.Rows[i]["color"].ToString());
+                                JMPBNames = "jm_jpb_VipSkin" + (i + 1).ToString();
+                                JMVIPJiBie = NewServerDT.Rows[i]["vip"].ToString();
+                                JMImageNames = NewServerDT.Rows[i]["name"].ToString();
+                                SkinColor = NewServerDT.Rows[i]["color"].ToString();
                                 backgroundWorker2.ReportProgress(2, NewServerDT.Rows[i]["name"].ToString() + "^" + JMPBNames + "^" + JMVIPJiBie + "^" + JMImageNames + "^" + SkinColor);
                             }
                             else if (NewServerDT.Rows[i]["type"].ToString().ToLower() == "i")
@@ -1035,10 +1035,10 @@ namespace norneto
                                 {
                                     //下载图片
                                     vipdown.DownloadFile(WebStencilPath + Http, DNames);
-                                    JMPBNames = ("jm_jpb_VipSkin" + (i + 1).ToString());
-                                    JMVIPJiBie = (NewServerDT.Rows[i]["vip"].ToString());
-                                    JMImageNames = (NewServerDT.Rows[i]["name"].ToString());
-                                    SkinColor = (NewServerDT.Rows[i]["color"].ToString());
+                                    JMPBNames = "jm_jpb_VipSkin" + (i + 1).ToString();
+                                    JMVIPJiBie = NewServerDT.Rows[i]["vip"].ToString();
+                                    JMImageNames = NewServerDT.Rows[i]["name"].ToString();
+                                    SkinColor = NewServerDT.Rows[i]["color"].ToString();
                                     backgroundWorker2.ReportProgress(3, DNames + "^" + JMPBNames + "^" + JMVIPJiBie + "^" + JMImageNames + "^" + SkinColor);
                                 }
                                 catch
@@ -1191,7 +1191,7 @@ namespace norneto
                 byte[] comdata = Fun_ImageToByteArray(imageBackground);
                 string StrImage = Convert.ToBase64String(comdata);
                 SIOC.Fun_UpdateXML("Image", StrImage);
-                SIOC.Fun_UpdateXML("ImageColor", jPicb.Tag == null ? "" : jPicb.Tag.ToString()); ;
+                SIOC.Fun_UpdateXML("ImageColor", jPicb.Tag == null ? "" : jPicb.Tag.ToString());
             }
             else
             {
