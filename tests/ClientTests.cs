@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using Client;
+using dal;
 using Xunit;
 
 namespace Tests
@@ -30,30 +31,30 @@ namespace Tests
         public void Updater_TimeAndDays()
         {
             UpData up = new UpData(Settings("不使用代理"));
-            Assert.Equal(File.ReadAllText(Path.Combine(Pim.Data, "Update", "0007", "time.txt")).Trim(), up.GetUpProTime("0007"));
-            Assert.Equal(0, up.CheckVer("0007", DateTime.Today.AddYears(-1), DateTime.Today));
+            Assert.Equal(File.ReadAllText(Path.Combine(Pim.Data, "Update", DebugFoldClass.Pid, "time.txt")).Trim(), up.GetUpProTime(DebugFoldClass.Pid));
+            Assert.Equal(0, up.CheckVer(DebugFoldClass.Pid, DateTime.Today.AddYears(-1), DateTime.Today));
         }
 
         [Fact]
         public void Updater_DownloadsWholeAndResumesAPartialFile()
         {
             UpData up = new UpData(Settings("不使用代理"));
-            byte[] served = File.ReadAllBytes(Path.Combine(Pim.Data, "Update", "0007", PimServer.Server.UpdateFile));
+            byte[] served = File.ReadAllBytes(Path.Combine(Pim.Data, "Update", DebugFoldClass.Pid, PimServer.Server.UpdateFile));
             Assert.True(served.Length > 2 * 100 * 1024);
             string whole = Path.Combine(dir, "whole.zip");
-            up.DownLoadPath("0007", whole, PimServer.Server.UpdateFile);
+            up.DownLoadPath(DebugFoldClass.Pid, whole, PimServer.Server.UpdateFile);
             Assert.Equal(served, File.ReadAllBytes(whole));
 
             string partial = Path.Combine(dir, "partial.zip");
             File.WriteAllBytes(partial, served.Take(150000).ToArray());
-            up.DownLoadPath("0007", partial, PimServer.Server.UpdateFile);
+            up.DownLoadPath(DebugFoldClass.Pid, partial, PimServer.Server.UpdateFile);
             Assert.Equal(served, File.ReadAllBytes(partial));
 
             // the server cannot be reached: the partial file is left closed, to be resumed later
             Pim.Settings["Client_UpService_UpService"] = "http://127.0.0.1:9/UpService.asmx";
             UpData offline = new UpData(Settings("不使用代理"));
             Pim.Settings["Client_UpService_UpService"] = Pim.Root + "UpService.asmx";
-            Assert.Throws<WebException>(() => offline.DownLoadPath("0007", partial, PimServer.Server.UpdateFile));
+            Assert.Throws<WebException>(() => offline.DownLoadPath(DebugFoldClass.Pid, partial, PimServer.Server.UpdateFile));
             new FileStream(partial, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
@@ -64,7 +65,7 @@ namespace Tests
             Pim.Settings["Client_UpService_UpService"] = "http://updates.invalid/UpService.asmx";
             UpData up = new UpData(Settings("手动设置", "127.0.0.1", "9"));
             Pim.Settings["Client_UpService_UpService"] = Pim.Root + "UpService.asmx";
-            Assert.Equal(WebExceptionStatus.ConnectFailure, Assert.Throws<WebException>(() => up.GetUpProTime("0007")).Status);
+            Assert.Equal(WebExceptionStatus.ConnectFailure, Assert.Throws<WebException>(() => up.GetUpProTime(DebugFoldClass.Pid)).Status);
         }
 
         [Fact]
