@@ -23,7 +23,7 @@ namespace Client
             #endregion
 
             xmlPath = xml;
-            if (RedXml("NetType") != "不使用代理")
+            if (ReadXml("NetType") != "不使用代理")
             {
                 ser.Proxy = Get_webProxy();
             }
@@ -33,21 +33,21 @@ namespace Client
         private IWebProxy Get_webProxy()
         {
             IWebProxy webProxy;
-            if (RedXml("NetType") == "使用浏览器设置")
+            if (ReadXml("NetType") == "使用浏览器设置")
             {
                 webProxy = WebProxy.GetDefaultProxy();
             }
             else
             {
-                webProxy = new WebProxy(RedXml("NetAddress"), int.Parse(RedXml("NetPort")));
+                webProxy = new WebProxy(ReadXml("NetAddress"), int.Parse(ReadXml("NetPort")));
 
-                if (!string.IsNullOrEmpty(RedXml("NetWork")))
+                if (!string.IsNullOrEmpty(ReadXml("NetWork")))
                 {
-                    webProxy.Credentials = new NetworkCredential(RedXml("NetUser"), RedXml("NetPass"), RedXml("NetWork"));
+                    webProxy.Credentials = new NetworkCredential(ReadXml("NetUser"), ReadXml("NetPass"), ReadXml("NetWork"));
                 }
                 else
                 {
-                    webProxy.Credentials = new NetworkCredential(RedXml("NetUser"), RedXml("NetPass"));
+                    webProxy.Credentials = new NetworkCredential(ReadXml("NetUser"), ReadXml("NetPass"));
                 }
             }
             return webProxy;
@@ -73,8 +73,8 @@ namespace Client
             byte[] fileData;
 
             long localFileLen = 0;
-            int sucsessflag = 1;//用于标识是否下载成功 1 成功 其它 不成功
-            while (sucsessflag > 0)
+            int successflag = 1;//用于标识是否下载成功 1 成功 其它 不成功
+            while (successflag > 0)
             {
                 //配置文件输出流的操作参数
                 localFileStream = new FileStream(strClientFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
@@ -94,7 +94,7 @@ namespace Client
                         localFileStream.Write(fileData, 0, nFileLen);
                     }
                     else
-                        sucsessflag = -1;
+                        successflag = -1;
                     //刷新缓冲区
                     localFileStream.Flush();
                 }
@@ -114,7 +114,7 @@ namespace Client
         /// </summary>
         /// <param name="name">名称</param>
         /// <returns>返回Value值</returns>
-        private string RedXml(string name)
+        private string ReadXml(string name)
         {
             string KeyStr = "/configuration/appSettings/add[@key='" + name + "']";
             XmlDocument doc = new XmlDocument();

@@ -38,12 +38,12 @@ namespace Finance
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(file);
-            string image = RedXml(doc, "Image");
-            string color = RedXml(doc, "Color");
+            string image = ReadXml(doc, "Image");
+            string color = ReadXml(doc, "Color");
             if (image != "")
             {
                 BackgroundImage = Image.FromStream(new MemoryStream(Convert.FromBase64String(image)));
-                BackColor = ColorTranslator.FromHtml(RedXml(doc, "ImageColor"));
+                BackColor = ColorTranslator.FromHtml(ReadXml(doc, "ImageColor"));
             }
             else if (color != "")
             {
@@ -51,7 +51,7 @@ namespace Finance
             }
         }
 
-        private static string RedXml(XmlDocument doc, string name)
+        private static string ReadXml(XmlDocument doc, string name)
         {
             XmlNode node = doc.SelectSingleNode("/configuration/appSettings/add[@key='" + name + "']");
             return node == null ? "" : node.Attributes["value"].Value;

@@ -265,7 +265,7 @@ namespace norneto
         /// <summary>
         /// 执行皮肤
         /// </summary>
-        private void ExecutiondSkin()
+        private void ExecuteSkin()
         {
             // RunWorkerAsync throws InvalidOperationException while the worker is busy, so a page
             // change during a load is ignored and the grid keeps what it had. Items are cleared
@@ -279,7 +279,7 @@ namespace norneto
         /// <summary>
         /// 执行皮肤
         /// </summary>
-        private void ExecutiondSkinOne()
+        private void ExecuteSkinOne()
         {
             if (!backgroundWorker2.IsBusy)
             {
@@ -716,7 +716,7 @@ namespace norneto
         /// <param name="e"></param>
         private void jPageControl1_currentPageChanged(object sender, EventArgs e)
         {
-            ExecutiondSkin();
+            ExecuteSkin();
         }
 
         /// <summary>
@@ -726,7 +726,7 @@ namespace norneto
         /// <param name="e"></param>
         private void jPageControl2_currentPageChanged(object sender, EventArgs e)
         {
-            ExecutiondSkinOne();
+            ExecuteSkinOne();
         }
 
         /// <summary>
@@ -769,8 +769,8 @@ namespace norneto
                         {
                             // The position is sent as "x^y"; the handler reads the first and last
                             // fields.
-                            string StrPositon = XPos.ToString() + "^" + YPos.ToString();
-                            backgroundWorker1.ReportProgress(111, StrPositon);
+                            string StrPosition = XPos.ToString() + "^" + YPos.ToString();
+                            backgroundWorker1.ReportProgress(111, StrPosition);
                             //判断是否换列
                             if (TABCountRowsCount % 5 == 0)
                             {
@@ -973,8 +973,8 @@ namespace norneto
                         }
                         if (NewServerDT.Rows[i]["vip"].ToString() != "0")
                         {
-                            string StrPositon = XPos.ToString() + "^" + YPos.ToString();
-                            backgroundWorker2.ReportProgress(111, StrPositon);
+                            string StrPosition = XPos.ToString() + "^" + YPos.ToString();
+                            backgroundWorker2.ReportProgress(111, StrPosition);
                             //判断是否换列
                             if (TABCountRowsCount % 5 == 0)
                             {
@@ -1224,9 +1224,9 @@ namespace norneto
                 //创建已经下载数据模板
                 CreateDownSkinData();
                 //加载皮肤
-                ExecutiondSkin();
+                ExecuteSkin();
                 // The two grids load at the same time, each on its own worker.
-                ExecutiondSkinOne();
+                ExecuteSkinOne();
             }
             catch
             { }
