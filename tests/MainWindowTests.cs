@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class StartTests
+    public class MainWindowTests
     {
         [Fact]
         public void MainWindow_OpensLookupAndSkinChooserOwnedByIt()
